@@ -108,6 +108,15 @@ namespace HealthCheck
         private CsvWriter m_csvWriter;
 
         private bool m_bExpand;
+
+        // FrameworkElement.Language(XmlLanguage)에 가려진 CommonLib.Language
+        private new class Language
+        {
+            public static CommonLib.Language GetInstance()
+            {
+                return CommonLib.Language.GetInstance();
+            }
+        }
         #endregion
 
         #region 생성자
