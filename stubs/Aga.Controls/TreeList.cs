@@ -11,7 +11,8 @@ namespace Aga.Controls.Tree
     public class TreeList : ListView
     {
         private readonly ObservableCollection<object> m_rows = new ObservableCollection<object>();
-        private readonly Dictionary<object, TreeNode> m_nodeOfItem = new Dictionary<object, TreeNode>();
+        // filled by each TreeNode as it is built
+        internal readonly Dictionary<object, TreeNode> m_nodeOfItem = new Dictionary<object, TreeNode>();
         private ITreeModel m_model;
         private TreeNode m_root;
 
@@ -34,7 +35,6 @@ namespace Aga.Controls.Tree
                 m_rows.Clear();
                 m_nodeOfItem.Clear();
                 m_root = new TreeNode(this, value, null, null);
-                Register(m_root);
                 foreach (TreeNode node in m_root.Nodes)
                 {
                     m_rows.Add(node.Tag);
@@ -71,15 +71,6 @@ namespace Aga.Controls.Tree
                 {
                     m_rows.RemoveAt(nIndex);
                 }
-            }
-        }
-
-        private void Register(TreeNode parent)
-        {
-            foreach (TreeNode node in parent.Nodes)
-            {
-                m_nodeOfItem[node.Tag] = node;
-                Register(node);
             }
         }
     }

@@ -24,6 +24,10 @@ namespace Aga.Controls.Tree
             m_tree = tree;
             m_parent = parent;
             Tag = tag;
+            if (parent != null)
+            {
+                tree.m_nodeOfItem[tag] = this;
+            }
 
             List<TreeNode> nodes = new List<TreeNode>();
             if (model != null)
