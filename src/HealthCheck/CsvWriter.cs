@@ -41,9 +41,9 @@ namespace HealthCheck
                 // Add separator if this isn't the first value
                 if (!firstColumn)
                     builder.Append('\t');
-                // Implement special handling for values that contain a quote
+                // Implement special handling for values that contain a quote or a line break
                 // Enclose in quotes and double up any double quotes
-                if (value.IndexOfAny(new char[] { '"' }) != -1)
+                if (value.IndexOfAny(new char[] { '"', '\r', '\n' }) != -1)
                     builder.AppendFormat("\"{0}\"", value.Replace("\"", "\"\""));
                 else
                     builder.Append(value);

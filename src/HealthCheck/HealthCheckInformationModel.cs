@@ -351,9 +351,9 @@ namespace HealthCheck
                             else
                             {
                                 if (order == System.Windows.Forms.SortOrder.Ascending)
-                                    return h1.NameExt.CompareTo(h2.NameExt);
+                                    return (h1.NameExt ?? h1.Name).CompareTo(h2.NameExt ?? h2.Name);
                                 else
-                                    return h2.NameExt.CompareTo(h1.NameExt);
+                                    return (h2.NameExt ?? h2.Name).CompareTo(h1.NameExt ?? h1.Name);
                             }
                         }
                     }

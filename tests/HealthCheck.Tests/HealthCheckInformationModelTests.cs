@@ -89,6 +89,14 @@ namespace HealthCheck.Tests
         }
 
         [Fact]
+        public void Device_tab_with_camera_names_shows_the_name_of_a_device_without_one()
+        {
+            M model = M.CreateDeviceHCInfo(Monitoring(Item(2, 4, "") + "," + Item(1, 4, "NameExt:'Lobby'")), true, "Name", SortOrder.Ascending, 0);
+
+            Assert.Equal(new object[] { "Lobby", "N2" }, Column(model, x => x.Name));
+        }
+
+        [Fact]
         public void Device_report_zeroes_the_cameras_of_a_disconnected_server()
         {
             M model = M.CreateDeviceHCInfo(Monitoring(

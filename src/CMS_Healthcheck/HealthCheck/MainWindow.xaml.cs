@@ -1719,6 +1719,7 @@ namespace HealthCheck
             }
             catch (Exception e)
             {
+                m_bTreeNodeCheck = false;
             }
         }
 
@@ -1990,15 +1991,21 @@ namespace HealthCheck
                     }
                     return;
                 }
-                WriteSortedReportByStreamWriter("1");
-                WriteSortedReportByStreamWriter("3");
-                WriteSortedReportByStreamWriter("0");
-                WriteSortedReportByStreamWriter("4");
-                WriteSortedRaidReportByStreamWriter();
-                m_csvWriter.Flush();
-                m_csvWriter.Close();
-                m_csvWriter.Dispose();
-                m_csvWriter = null;
+                try
+                {
+                    WriteSortedReportByStreamWriter("1");
+                    WriteSortedReportByStreamWriter("3");
+                    WriteSortedReportByStreamWriter("0");
+                    WriteSortedReportByStreamWriter("4");
+                    WriteSortedRaidReportByStreamWriter();
+                    m_csvWriter.Flush();
+                }
+                finally
+                {
+                    m_csvWriter.Close();
+                    m_csvWriter.Dispose();
+                    m_csvWriter = null;
+                }
             }
         }
 
@@ -2012,9 +2019,9 @@ namespace HealthCheck
                 MissingMemberHandling = MissingMemberHandling.Ignore
             };
 
-            HealthCheckJson.MediaServerRaidInfoList HealthMonInfo = JsonConvert.DeserializeObject<HealthCheckJson.MediaServerRaidInfoList>(strxmlData, settings);
+            HealthCheckJson.MediaServerRaidInfoList HealthMonInfo = JsonConvert.DeserializeObject<HealthCheckJson.MediaServerRaidInfoList>(strxmlData ?? "", settings);
 
-            if (strxmlData != null)
+            if (HealthMonInfo != null && HealthMonInfo.MediaServerRaidInfo != null)
             {
                 bool bViewCameraNameOfDevice = m_strViewCameraNameOfDevice == "1";
 
@@ -2526,7 +2533,11 @@ namespace HealthCheck
                 MissingMemberHandling = MissingMemberHandling.Ignore
             };
             String strxmlData = UpdateHCInfo(Convert.ToInt32(strType), false);
-            HealthCheckJson.HealthMonitoringInfoList HealthMonInfo = JsonConvert.DeserializeObject<HealthCheckJson.HealthMonitoringInfoList>(strxmlData, settings);
+            HealthCheckJson.HealthMonitoringInfoList HealthMonInfo = JsonConvert.DeserializeObject<HealthCheckJson.HealthMonitoringInfoList>(strxmlData ?? "", settings);
+            if (HealthMonInfo == null || HealthMonInfo.HealthMonitoring == null)
+            {
+                return;
+            }
             bool bViewCameraNameOfDevice = m_strViewCameraNameOfDevice == "1";
             HealthCheckInformationModel hcInfo;
             if (m_SortList.ContainsKey(nSelectedTabIndex))
