@@ -70,7 +70,7 @@ namespace HealthCheck
                 strConnectedStatus = m_strSNMPOff;
             }
 
-            if ((int)monitoring.Type == (int)EventProcType.PROC_TYPE_AXIS)
+            if (monitoring.Type == (int)EventProcType.PROC_TYPE_AXIS)
             {
                 if (bViewCameraNameOfDevice)
                 {
@@ -112,7 +112,7 @@ namespace HealthCheck
             }
             else
             {
-                strHddMByte = (!bOff) ? strHddMByte = monitoring.DiskFreePercentage.ToString("N2") : "0.00";
+                strHddMByte = (!bOff) ? monitoring.DiskFreePercentage.ToString("N2") : "0.00";
 
                 HealthCheckInforamtion module = new HealthCheckInforamtion
                 {
@@ -164,10 +164,9 @@ namespace HealthCheck
                 {
                     model.Root.Children.Add(MakeDevHealthCheckInfomation(tempHealthInfo[idx], bViewCameraNameOfDevice, false));
 
-                    List<HealthMonitoringInfo> sortedchildes = childenitems;
-                    sortedchildes.Sort((h1, h2) => h1.CreateTime.CompareTo(h2.CreateTime));
+                    childenitems.Sort((h1, h2) => h1.CreateTime.CompareTo(h2.CreateTime));
 
-                    foreach (HealthMonitoringInfo childinfo in sortedchildes)
+                    foreach (HealthMonitoringInfo childinfo in childenitems)
                     {
                         model.Root.Children.Last().Children.Add(MakeDevHealthCheckInfomation(childinfo, bViewCameraNameOfDevice, false));
                     }
@@ -267,7 +266,7 @@ namespace HealthCheck
                         }
                         else if (parentitem.Status == 1 || parentitem.Status == 2)
                         {
-                            nHealthinfo.HealthInfo = nHealthinfo.HealthInfo = MakeDevHealthCheckInfomation(tempHealthInfo[i], bViewCameraNameOfDevice, true);
+                            nHealthinfo.HealthInfo = MakeDevHealthCheckInfomation(tempHealthInfo[i], bViewCameraNameOfDevice, true);
                         }
                             
                         nHealthinfo.nPID = currentPuid;
@@ -317,17 +316,17 @@ namespace HealthCheck
                         if (nSelectedIndex == (int)GroupType.SYSTEM)
                         {
                             //타입에 따른 문자열 표시를 통한 정렬
-                            int ntype1 = (int)h1.Type;
-                            int ntype2 = (int)h2.Type;
+                            int ntype1 = h1.Type;
+                            int ntype2 = h2.Type;
                             String type1 = "";
                             String type2 = "";
 
-                            if (ntype1 == 1)
+                            if (ntype1 == (int)EventProcType.PROC_TYPE_CONSOLE)
                                 type1 = "Console";
                             else
                                 type1 = "Configration Manager";
 
-                            if (ntype2 == 1)
+                            if (ntype2 == (int)EventProcType.PROC_TYPE_CONSOLE)
                                 type2 = "Console";
                             else
                                 type2 = "Configration Manager";
@@ -445,27 +444,27 @@ namespace HealthCheck
                 {
                     Grouptype = tempHealthInfo[i].Type;
 
-                    if ((int)Grouptype == (int)EventProcType.PROC_TYPE_SYSTEM)
+                    if (Grouptype == (int)EventProcType.PROC_TYPE_SYSTEM)
                     {
                         strName = m_strSystemManager;
                         strKind = "-";
                     }
-                    else if ((int)Grouptype == (int)EventProcType.PROC_TYPE_CONSOLE)
+                    else if (Grouptype == (int)EventProcType.PROC_TYPE_CONSOLE)
                     {
                         strName = m_strConsole;
                         strKind = tempHealthInfo[i].Name;
                     }
-                    else if ((int)Grouptype == (int)EventProcType.PROC_TYPE_CONFSVR)
+                    else if (Grouptype == (int)EventProcType.PROC_TYPE_CONFSVR)
                     {
                         strName = m_strConfig;
                         strKind = tempHealthInfo[i].Name;
                     }
-                    else if ((int)Grouptype == (int)EventProcType.PROC_TYPE_MEDIAGATEWAY)
+                    else if (Grouptype == (int)EventProcType.PROC_TYPE_MEDIAGATEWAY)
                     {
                         strName = tempHealthInfo[i].Name;
                         strKind = "-";
                     }
-                    else if ((int)Grouptype == (int)EventProcType.PROC_TYPE_AXIS)
+                    else if (Grouptype == (int)EventProcType.PROC_TYPE_AXIS)
                     {
                         strName = tempHealthInfo[i].Name;
                         strKind = "-";
@@ -480,7 +479,7 @@ namespace HealthCheck
                         strConnectedStatus = m_strDisConnected;
                     }
 
-                    HealthCheckInforamtion squr = new HealthCheckInforamtion
+                    HealthCheckInforamtion module = new HealthCheckInforamtion
                     {
                         Name = strName,
                         Kind = strKind,
@@ -492,7 +491,7 @@ namespace HealthCheck
                         HDD = string.Format("{0}/{1}", tempHealthInfo[i].DiskFreeSize.ToString("N2"), tempHealthInfo[i].DiskTotalSize.ToString("N2")),
                         UID = tempHealthInfo[i].Uid
                     };
-                    model.Root.Children.Add(squr);
+                    model.Root.Children.Add(module);
                 }
             }
 
@@ -634,13 +633,13 @@ namespace HealthCheck
 
                 for (int raidloop = 0; raidloop < raidInfoList.MediaServerRaidInfo[serverloop].RaidControllerList.RaidController.Count; raidloop++)
                 {
-                    HealthCheckInforamtion diskmodel = new HealthCheckInforamtion
+                    HealthCheckInforamtion controllermodel = new HealthCheckInforamtion
                     {
                         //RAID Controller
                         Name = "RAID Controller",
                        UID = raidInfoList.MediaServerRaidInfo[serverloop].UID
                     };
-                    parentmodel.Children.Add(diskmodel);
+                    parentmodel.Children.Add(controllermodel);
                     for (int driveloop = 0; driveloop < raidInfoList.MediaServerRaidInfo[serverloop].RaidControllerList.RaidController[raidloop].DriveGroupInfoList.DriveGroupInfo.Count; driveloop++)
                     {
                         
@@ -650,7 +649,7 @@ namespace HealthCheck
                             Name = string.Format("{0} {1}",m_strDisk,m_strGroup),
                             UID = raidInfoList.MediaServerRaidInfo[serverloop].UID
                         };
-                        diskmodel.Children.Add(drivemodel);
+                        controllermodel.Children.Add(drivemodel);
 
                         HealthCheckInforamtion logicalmodel = new HealthCheckInforamtion
                         {
@@ -698,7 +697,7 @@ namespace HealthCheck
                       
                         
                         
-                            HealthCheckInforamtion controllermodel = new HealthCheckInforamtion
+                            HealthCheckInforamtion logicaldiskmodel = new HealthCheckInforamtion
                             {
                                 //MediaServerRaid + Raid + Drive+ vitual
                                 Name = strNewLogical,
@@ -709,7 +708,7 @@ namespace HealthCheck
                                 TotalAvailable = (raidInfoList.MediaServerRaidInfo[serverloop].RaidControllerList.RaidController[raidloop].DriveGroupInfoList.DriveGroupInfo[driveloop].VirtualDiskList.VirtualDiskInfo[virtualloop].TotalSpace / 1024.0).ToString("N2"),
                                 UID = raidInfoList.MediaServerRaidInfo[serverloop].UID
                             };
-                            logicalmodel.Children.Add(controllermodel);
+                            logicalmodel.Children.Add(logicaldiskmodel);
                         }
                         for (int physicalloop = 0; physicalloop < raidInfoList.MediaServerRaidInfo[serverloop].RaidControllerList.RaidController[raidloop].DriveGroupInfoList.DriveGroupInfo[driveloop].PhysicalDiskList.PhysicalDiskInfo.Count; physicalloop++)
                         {
@@ -836,13 +835,13 @@ namespace HealthCheck
 
                 for (int raidloop = 0; raidloop < raidInfoList.MediaServerRaidInfo[nServerIndex].RaidControllerList.RaidController.Count; raidloop++)
                 {
-                    HealthCheckInforamtion diskmodel = new HealthCheckInforamtion
+                    HealthCheckInforamtion controllermodel = new HealthCheckInforamtion
                     {
                         //RAID Controller
                         Name = "RAID Controller",
                         UID = raidInfoList.MediaServerRaidInfo[nServerIndex].UID
                     };
-                    parentmodel.Children.Add(diskmodel);
+                    parentmodel.Children.Add(controllermodel);
                     for (int driveloop = 0; driveloop < raidInfoList.MediaServerRaidInfo[nServerIndex].RaidControllerList.RaidController[raidloop].DriveGroupInfoList.DriveGroupInfo.Count; driveloop++)
                     {
 
@@ -852,7 +851,7 @@ namespace HealthCheck
                             Name = string.Format("{0} {1}", m_strDisk, m_strGroup),                            
                             UID = raidInfoList.MediaServerRaidInfo[nServerIndex].UID
                         };
-                        diskmodel.Children.Add(drivemodel);
+                        controllermodel.Children.Add(drivemodel);
 
                         HealthCheckInforamtion logicalmodel = new HealthCheckInforamtion
                         {
@@ -898,7 +897,7 @@ namespace HealthCheck
 
 
 
-                            HealthCheckInforamtion controllermodel = new HealthCheckInforamtion
+                            HealthCheckInforamtion logicaldiskmodel = new HealthCheckInforamtion
                             {
                                 //MediaServerRaid + Raid + Drive+ vitual
                                 Name = strNewLogical,
@@ -909,7 +908,7 @@ namespace HealthCheck
                                 TotalAvailable = (raidInfoList.MediaServerRaidInfo[nServerIndex].RaidControllerList.RaidController[raidloop].DriveGroupInfoList.DriveGroupInfo[driveloop].VirtualDiskList.VirtualDiskInfo[virtualloop].TotalSpace / 1024.0).ToString("N2"),
                                 UID = raidInfoList.MediaServerRaidInfo[nServerIndex].UID
                             };
-                            logicalmodel.Children.Add(controllermodel);
+                            logicalmodel.Children.Add(logicaldiskmodel);
                         }
                         for (int physicalloop = 0; physicalloop < raidInfoList.MediaServerRaidInfo[nServerIndex].RaidControllerList.RaidController[raidloop].DriveGroupInfoList.DriveGroupInfo[driveloop].PhysicalDiskList.PhysicalDiskInfo.Count; physicalloop++)
                         {
