@@ -1096,7 +1096,7 @@ namespace HealthCheck
 
             for (int nLoop = 0; nLoop < HealthMonInfo.HealthMonitoring.Count; nLoop++)
             {
-                if (HealthMonInfo.HealthMonitoring[nLoop].Type == 2)
+                if (HealthMonInfo.HealthMonitoring[nLoop].Type == (int)EventProcType.PROC_TYPE_CONFSVR)
                 {
                     if (HealthMonInfo.HealthMonitoring[nLoop].Status == 0)
                     {
@@ -1245,7 +1245,7 @@ namespace HealthCheck
 
             for (int nLoop = 0; nLoop < HealthMonInfo.HealthMonitoring.Count; nLoop++)
             {
-                if (HealthMonInfo.HealthMonitoring[nLoop].Type == 2)
+                if (HealthMonInfo.HealthMonitoring[nLoop].Type == (int)EventProcType.PROC_TYPE_CONFSVR)
                 {
                     if (HealthMonInfo.HealthMonitoring[nLoop].Status == 0)
                     {
@@ -2059,8 +2059,8 @@ namespace HealthCheck
                     {
                         HealthCheckInforamtion hcinfo = model2.Root.Children[i];
 
-                        int taboffset = 4;
-                        WirteRaidInfo(hcinfo, false, 0, taboffset);
+                        int nDepth = 4;
+                        WirteRaidInfo(hcinfo, false, 0, nDepth);
                     }
                 }
             }
