@@ -1510,7 +1510,7 @@ namespace HealthCheck
                         }
                     }
 
-                    if (HCInfo != null)
+                    if (HCInfo != null && HCInfo != "")
                     {
                         HealthCheckJson.HealthMonitoringInfoList HealthMonInfo = JsonConvert.DeserializeObject<HealthCheckJson.HealthMonitoringInfoList>(HCInfo, settings);
                         if (HealthMonInfo.HealthMonitoring != null)
@@ -1562,7 +1562,7 @@ namespace HealthCheck
                         }
                     }
 
-                    if (HCInfo != null)
+                    if (HCInfo != null && HCInfo != "")
                     {
                         HealthCheckJson.HealthMonitoringInfoList HealthMonInfo = JsonConvert.DeserializeObject<HealthCheckJson.HealthMonitoringInfoList>(HCInfo, settings);
                         if (HealthMonInfo.HealthMonitoring != null)
@@ -1681,7 +1681,7 @@ namespace HealthCheck
 
                     lock (RaidExpandStat)
                     {
-                        if (HCInfo != null)
+                        if (HCInfo != null && HCInfo != "")
                         {
                             HealthCheckJson.MediaServerRaidInfoList HealthMonInfo = JsonConvert.DeserializeObject<HealthCheckJson.MediaServerRaidInfoList>(HCInfo, settings);
                             if (HealthMonInfo.MediaServerRaidInfo != null)
@@ -1720,6 +1720,9 @@ namespace HealthCheck
             catch (Exception e)
             {
                 m_bTreeNodeCheck = false;
+                LogManager.OutputDebugString((int)LOG_LEVEL.LOG_ERROR, this,
+                    String.Format("[HEALTHCHECK] Update_StatusInfo , {0}", e.Message),
+                    SUB_LOG_TYPE.NONE);
             }
         }
 
@@ -1940,7 +1943,7 @@ namespace HealthCheck
 
         private void btnNextPage_Click(object sender, RoutedEventArgs e)
         {
-            int nTotalPage = m_nTotalMonitoringCount / MAX_DISPLAY_COUNT;
+            int nTotalPage = (m_nTotalMonitoringCount - 1) / MAX_DISPLAY_COUNT;
 
             if (nTotalPage > m_nCurrentPageIndex)
             {
@@ -1989,6 +1992,7 @@ namespace HealthCheck
                         m_csvWriter.Dispose();
                         m_csvWriter = null;
                     }
+                    MessageBox.Show(ex.Message);
                     return;
                 }
                 try
@@ -2043,9 +2047,9 @@ namespace HealthCheck
 
                 HealthCheckInformationModel model2;
 
-                if (m_SortList.ContainsKey(nSelectedTabIndex))
+                if (m_SortList.ContainsKey(4))
                 {
-                    SortTaragetInformation SortInfo = m_SortList[nSelectedTabIndex];
+                    SortTaragetInformation SortInfo = m_SortList[4];
                     model2 = HealthCheckInformationModel.CreateRAIDInfo(HealthMonInfo, bViewCameraNameOfDevice, SortInfo.SelectedName, SortInfo.SortDirection);
                 }
                 else
@@ -2157,7 +2161,7 @@ namespace HealthCheck
                 row.Add(m_strSlotNum);
                 row.Add(m_strTotalCapa);
                 row.Add(m_strCurrentCapa);
-                row.Add(m_strCurrentCapa);
+                row.Add(m_strAvailableCapa);
                 row.Add(m_strRateUse);
                 m_csvWriter.WriteRow(row);
 
@@ -2539,17 +2543,18 @@ namespace HealthCheck
                 return;
             }
             bool bViewCameraNameOfDevice = m_strViewCameraNameOfDevice == "1";
+            int nTabIndex = Array.IndexOf(new string[] { "1", "3", "0", "4" }, strType);
             HealthCheckInformationModel hcInfo;
-            if (m_SortList.ContainsKey(nSelectedTabIndex))
+            if (m_SortList.ContainsKey(nTabIndex))
             {
-                SortTaragetInformation SortInfo = m_SortList[nSelectedTabIndex];
+                SortTaragetInformation SortInfo = m_SortList[nTabIndex];
                 if (strType == "4")
                 {
                     hcInfo = HealthCheckInformationModel.CreateDeviceHCInfo(HealthMonInfo, bViewCameraNameOfDevice, SortInfo.SelectedName, SortInfo.SortDirection);
                 }
                 else
                 {
-                    hcInfo = HealthCheckInformationModel.CreateHCInfo(HealthMonInfo, SortInfo.SelectedName, SortInfo.SortDirection, nSelectedTabIndex);
+                    hcInfo = HealthCheckInformationModel.CreateHCInfo(HealthMonInfo, SortInfo.SelectedName, SortInfo.SortDirection, nTabIndex);
                 }
             }
             else
@@ -2560,11 +2565,11 @@ namespace HealthCheck
                 }
                 else if (strType == "1")
                 {
-                    hcInfo = HealthCheckInformationModel.CreateHCInfo(HealthMonInfo, "Name", WinForms.SortOrder.Ascending, nSelectedTabIndex);
+                    hcInfo = HealthCheckInformationModel.CreateHCInfo(HealthMonInfo, "Name", WinForms.SortOrder.Ascending, nTabIndex);
                 }
                 else
                 {
-                    hcInfo = HealthCheckInformationModel.CreateHCInfo(HealthMonInfo, "IP", WinForms.SortOrder.Ascending, nSelectedTabIndex);
+                    hcInfo = HealthCheckInformationModel.CreateHCInfo(HealthMonInfo, "IP", WinForms.SortOrder.Ascending, nTabIndex);
                 }
             }
 
